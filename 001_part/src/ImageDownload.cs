@@ -1,0 +1,60 @@
+using System;
+using System.Collections;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityEngine.UI;
+
+[Serializable]
+public class ImageDownload : MonoBehaviour
+{
+	public string Image;
+
+	public string Link;
+
+	public string publisherName;
+
+	private Texture2D downloadedImage;
+
+	private string downloadedLink;
+
+	public Image DownloadButtonImage;
+
+	public GameObject DownloadButton;
+
+	public Text publisherText;
+
+	public ImageDownload()
+	{
+		Image = string.Empty;
+		Link = string.Empty;
+	}
+
+	public virtual IEnumerator Start()
+	{
+		publisherText.text = publisherName.ToString();
+		// A default publisher search link that stays in use when there is no connection.
+		downloadedLink = RuntimeServices.op_Addition("market://search?q=pub:", publisherName);
+		if (Application.internetReachability != NetworkReachability.NotReachable)
+		{
+			WWW www = new WWW(Image);
+			yield return www;
+			downloadedImage = www.texture;
+			WWW wwwLink = new WWW(Link);
+			yield return wwwLink;
+			// Replaces the default with the fetched text, even if the image request failed.
+			downloadedLink = wwwLink.text;
+			// The sprite is set and the publisher label hidden only when both results exist.
+			// Otherwise the name stays visible.
+			if (downloadedImage != null && downloadedLink != null)
+			{
+				DownloadButtonImage.sprite = Sprite.Create(downloadedImage, new Rect(0f, 0f, checked((float)downloadedImage.width), checked((float)downloadedImage.height)), new Vector2(0.5f, 0.5f));
+				publisherText.enabled = false;
+			}
+		}
+	}
+
+	public virtual void ButtonClick()
+	{
+		Application.OpenURL(downloadedLink);
+	}
+}
