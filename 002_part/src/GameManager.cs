@@ -531,6 +531,7 @@ public class GameManager : MonoBehaviour{
 	//----------------------------------------------------------  SCREEN CAPTURE  ----------------------------------------------
 
 	public void ScreenCapture(){
+		Application.CaptureScreenshot ("Screenshot.png");
 	}
 
 
