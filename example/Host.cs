@@ -61,8 +61,9 @@ public static class Host {
 			foreach (KeyValuePair<string, string> p in PlayerPrefs.All()) Console.WriteLine(p.Key + " = " + p.Value);
 			return;
 		case "where":
-			Transform t = Named(words[1]).transform;
-			Console.WriteLine(words[1] + " at " + t.position + " turned " + t.rotation.eulerAngles);
+			string name = string.Join(" ", words, 1, words.Length - 1);
+			Transform t = Named(name).transform;
+			Console.WriteLine(name + " at " + t.position + " turned " + t.rotation.eulerAngles);
 			return;
 		default:
 			Call(words);

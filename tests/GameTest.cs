@@ -20,7 +20,10 @@ public abstract class GameTest : IDisposable {
 		BikeCamera.isStopCamera = false;
 		SIS.DBManager.purchases.Clear();
 		PlayGamesPlatform.Activate();
-		((PlayGamesPlatform)Social.Active).SignOut();
+		PlayGamesPlatform services = (PlayGamesPlatform)Social.Active;
+		services.SignOut();
+		services.scores.Clear();
+		services.achievements.Clear();
 		Social.Active = new Local();
 	}
 

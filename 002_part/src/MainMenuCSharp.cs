@@ -276,10 +276,10 @@ public class MainMenuCSharp : MonoBehaviour {
 	
 	void GPSDetails(){
 		try{
-			// When signed in, both the sign-in and sign-out buttons are hidden.
+			// When signed in, only the sign-out button is shown.
 			if(Social.localUser.authenticated){
 				panelGameService.SignInButton.SetActive(false);
-				panelGameService.SignOutButton.SetActive(false);
+				panelGameService.SignOutButton.SetActive(true);
 				panelGameService.PlayerText.text = Social.localUser.userName;
 			}else{
 				panelGameService.SignInButton.SetActive(true);
