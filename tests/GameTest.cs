@@ -27,7 +27,7 @@ public abstract class GameTest : IDisposable {
 		Social.Active = new Local();
 	}
 
-	public void Dispose() {
+	public virtual void Dispose() {
 		File.Delete(prefs);
 	}
 
