@@ -270,6 +270,8 @@ public class RideTests : GameTest {
 			Assert.Equal("1.1X", Panels.panelFinish.MultiplyValue.text);
 			Assert.Equal((int)(score * 1.1f), GameManager.currentSumScore, 1f);
 		}
+		Run("GameManager.GameExit");
+		Assert.Equal(1.1f, MainMenuCSharp.MultiplyMotor);
 	}
 
 	[Fact]
@@ -312,6 +314,8 @@ public class RideTests : GameTest {
 		Run("MainMenuCSharp.ClickRideButton", "MainMenuCSharp.ClickModeChoose 2");
 		Assert.Equal("Best Score: " + Math.Max(total, second), Menu.panelMode.HighscoreText.text);
 		Assert.Equal("Best: " + Math.Max(meters, secondMeters).ToString("F2") + " m", Menu.panelMode.BestMeterText.text);
+		Run("MainMenuCSharp.ClickModeStart", "GameManager.GameExit");
+		Assert.Equal(total + second, DBManager.GetFunds("MyMoney"));
 	}
 
 	[Fact]

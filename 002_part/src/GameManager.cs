@@ -132,6 +132,8 @@ public class GameManager : MonoBehaviour{
 		}
 
 
+		// A new ride level starts its total at 0; Next Round keeps it, as it runs Init alone.
+		currentSumScore = 0;
 		// Init must run before SetSettingPanelDefaultValues, because the control setters write
 		// into BikeScript, which Init assigns.
 		Init();

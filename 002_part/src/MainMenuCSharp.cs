@@ -555,6 +555,7 @@ public class MainMenuCSharp : MonoBehaviour {
 		}
 		
 		LoadMotorbikesArrayClass();
+		SetMotorbikesValues();
 		
 		for(int i = 0 ; i < motorbikes.Length ; i++){
 			// Skin 0 is marked owned for every bike, which is why slot 0 has no lock image in the
@@ -658,8 +659,7 @@ public class MainMenuCSharp : MonoBehaviour {
 	public void SetMotorbikesValues(){
 		// The multiplier grows by 0.1 per bike index: index 0 gives 1.0X and index 3 gives 1.3X.
 		// It is static so it can be read without this instance. Awake calls this before Init runs
-		// in Start, so at that point currentBikeNumber is still 0 and the Bought flags are not
-		// loaded yet.
+		// in Start, so Init calls it again once the chosen bike and the Bought flags are loaded.
 		MultiplyMotor = 1f +currentBikeNumber/10f;
 		panelGarage.MultiplyText.text = MultiplyMotor.ToString("F1") + "X";
 		if(motorbikes[currentBikeNumber].GetComponent<MotorbikeGUIDetails>().Bought){
