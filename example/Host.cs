@@ -128,8 +128,12 @@ public static class Host {
 		Component c = value as Component;
 		GameObject o = c != null ? c.gameObject : value as GameObject;
 		if (o != null && !o.activeInHierarchy) return;
-		if (value is GameObject) {
-			lines.Add(name + ": up");
+		Animator animator = o != null ? o.GetComponent<Animator>() : null;
+		string playing = animator != null && animator.enabled && animator.state != "" ? ", playing " + animator.state : "";
+		Image image = value is GameObject ? o.GetComponent<Image>() : value as Image;
+		Sprite s = image == null ? null : image.overrideSprite != null ? image.overrideSprite : image.sprite;
+		if (value is GameObject || ((value is Button || value is Image) && ((Behaviour)value).enabled)) {
+			lines.Add(name + ": " + (s == null ? "up" : "sprite " + (string.IsNullOrEmpty(s.name) ? (int)s.rect.width + "x" + (int)s.rect.height : s.name)) + playing);
 		} else if (value is Text && ((Text)value).enabled) {
 			lines.Add(name + ": \"" + ((Text)value).text.Replace("\n", "\\n") + "\"");
 		} else if (value is Toggle) {

@@ -53,8 +53,8 @@ public static class Levels {
 			details.MAX_braking = details.MIN_braking + 25;
 			details.Upgrade1 = 200;
 			details.Upgrade2 = 400;
-			details.Upgrade3 = 800;
-			details.Upgrade4 = 1600;
+			details.Upgrade3 = 600;
+			details.Upgrade4 = 800;
 			details.bodytextures = Skins(names[i]);
 			details.bodymaterial = Asset<Material>(names[i] + "Body");
 			Rider("Player", bike).tag = "Player";

@@ -21,7 +21,7 @@ namespace UnityEngine {
 		public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); }
 
 		public static void CaptureScreenshot(string filename) {
-			File.WriteAllBytes(filename, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg=="));
+			File.WriteAllBytes(filename, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAAC0lEQVR42mNgAAIAAAUAAen63NgAAAAASUVORK5CYII="));
 			Console.WriteLine("Screenshot: " + Path.GetFullPath(filename));
 		}
 

@@ -139,7 +139,7 @@ public class MenuTests : GameTest {
 		Run("MainMenuCSharp.ClickGarageButton", "MainMenuCSharp.BuyMotorbikeItem 2");
 		Assert.Equal("600", Menu.panelBuyUpgradeValue.text);
 		Run("MainMenuCSharp.BuyPanelBuy");
-		Assert.Equal(200, DBManager.GetFunds("MyMoney"));
+		Assert.Equal(400, DBManager.GetFunds("MyMoney"));
 		Assert.Equal(4, PlayerPrefs.GetInt("Scouthandlinglevel", 1));
 		Run("MainMenuCSharp.SetSuccesPaymentPanel");
 		Assert.Equal("MAX", Menu.panelGarage.buyBrakingValue.text);
@@ -148,7 +148,7 @@ public class MenuTests : GameTest {
 		Assert.False(Menu.panelBuyUpgrade.activeSelf);
 		Run("MainMenuCSharp.BuyMotorbikeItem 2", "MainMenuCSharp.BuyPanelBuy");
 		Assert.True(Menu.panelCoin.activeSelf);
-		Assert.Equal("-1,400", Menu.shopYouNeedText.text);
+		Assert.Equal("-400", Menu.shopYouNeedText.text);
 		Assert.Equal(4, PlayerPrefs.GetInt("Scouthandlinglevel", 1));
 	}
 
