@@ -143,7 +143,7 @@ public static class Levels {
 		camera.AddComponent<BikeCamera>();
 		GameObject canvas = new GameObject("Canvas");
 		new GameObject("HUDText").AddComponent<bl_HUDText>();
-		Child("StartPosition", null, 0, 0, 0).tag = "StartPosition";
+		Child("StartPosition", null, 0, 0, 0).gameObject.tag = "StartPosition";
 
 		GameObject managerObject = new GameObject("GameManager");
 		managerObject.AddComponent<AudioSource>();

@@ -2,13 +2,12 @@ using System;
 using System.IO;
 using GooglePlayGames;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test is a new player on a new launch: its own PlayerPrefs file, no web folder, and the statics
-// as a new process holds them.
+// Each test is a new player on a new launch: its own PlayerPrefs file, no web folder, nothing bought,
+// signed out with no scores or achievements posted, and the round, ragdoll and camera statics reset.
 public abstract class GameTest : IDisposable {
 	readonly string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".json");
 
@@ -24,7 +23,6 @@ public abstract class GameTest : IDisposable {
 		services.SignOut();
 		services.scores.Clear();
 		services.achievements.Clear();
-		Social.Active = new Local();
 	}
 
 	public virtual void Dispose() {

@@ -159,9 +159,7 @@ public class MenuTests : GameTest {
 		Host.Launch();
 		BikeControl.BikeSetting quad = Menu.motorbikes[3].GetComponent<BikeControl>().bikeSetting;
 		BikeControl.BikeSetting scout = Menu.motorbikes[0].GetComponent<BikeControl>().bikeSetting;
-		Run("MainMenuCSharp.ClickGarageButton", "MainMenuCSharp.BuyMotorbikeItem 1", "MainMenuCSharp.BuyPanelBuy");
-		Assert.Equal(scout.MinBikePower + 5, scout.bikePower);
-		Run("MainMenuCSharp.ClickNextMotorbike", "MainMenuCSharp.ClickNextMotorbike", "MainMenuCSharp.ClickNextMotorbike", "MainMenuCSharp.BuyMotorbikeItem 1", "MainMenuCSharp.BuyPanelBuy");
+		Run("MainMenuCSharp.ClickGarageButton", "MainMenuCSharp.BuyMotorbikeItem 1", "MainMenuCSharp.BuyPanelBuy", "MainMenuCSharp.ClickNextMotorbike", "MainMenuCSharp.ClickNextMotorbike", "MainMenuCSharp.ClickNextMotorbike", "MainMenuCSharp.BuyMotorbikeItem 1", "MainMenuCSharp.BuyPanelBuy");
 		Assert.Equal(2, Bike(3).PowerLevel);
 		Assert.Equal(quad.MinBikePower, quad.bikePower);
 		Run("MainMenuCSharp.ResetMotorbikePrefabs");

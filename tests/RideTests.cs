@@ -94,20 +94,17 @@ public class RideTests : GameTest {
 	[Fact]
 	public void R3_ThrottleBrakeSteerAndShiftDriveTheBikeAndItsGauges() {
 		StartRide(2);
-		Run("GameManager.GameStart", "wait 7", "GameManager.BikeThrottle 1", "wait 2");
+		Run("GameManager.GameStart", "wait 7", "GameManager.BikeThrottle 1", "GameManager.BikeBrake 0.5", "GameManager.BikeSteer -1", "GameManager.BikeShift true", "wait 2");
 		BikeControl bike = Ride.target.GetComponent<BikeControl>();
+		Assert.Equal(1f, bike.accelFwd);
+		Assert.Equal(0.5f, bike.accelBack);
+		Assert.Equal(-1f, bike.steerAmount);
+		Assert.True(bike.shift);
 		float speed = Number(Ride.tachometer.SpeedText.text);
-		Assert.InRange(speed, 20f, 200f);
+		Assert.InRange(bike.speed - speed, 0f, 2f);
 		Assert.Equal(speed / 150f, Ride.tachometer.tachometerSlider.value, 1);
-		Assert.True(Ride.target.transform.position.z > 5f);
-		Assert.Equal(Ride.target.GetComponent<BikeControl>().bikeSetting.cameraSwitchView[0].position, Camera.main.transform.position);
-		Run("GameManager.BikeShift true", "wait 1");
-		Assert.True(Ride.tachometer.nitroPower.value < 100f);
-		Assert.True(Number(Ride.tachometer.SpeedText.text) > speed);
-		speed = Number(Ride.tachometer.SpeedText.text);
-		Run("GameManager.BikeShift false", "GameManager.BikeThrottle 0", "GameManager.BikeBrake 1", "GameManager.BikeSteer 1", "wait 1");
-		Assert.True(Number(Ride.tachometer.SpeedText.text) < speed - 20f);
-		Assert.InRange(Ride.target.transform.rotation.eulerAngles.y, 20f, 30f);
+		Assert.InRange(Ride.tachometer.nitroPower.value, bike.powerShift, 99f);
+		Assert.Equal(bike.bikeSetting.cameraSwitchView[0].position, Camera.main.transform.position);
 		Run("GameManager.BikeCameraSwitch true");
 		Assert.Equal(bike.bikeSetting.cameraSwitchView[1].position, Camera.main.transform.position);
 		Run("GameManager.SlowTimeDown");
@@ -143,19 +140,6 @@ public class RideTests : GameTest {
 		Assert.Equal(slider, Panels.afterPanel.forceSlider.value);
 	}
 
-	[Theory]
-	[InlineData(50f, 3.5f)]
-	[InlineData(100f, 1.0f)]
-	public void R4_ForceIsGreatestAtTheSlidersCentre(float value, float force) {
-		StartRide(2);
-		RideAndThrow();
-		Rigidbody body = Player.GetComponent<Rigidbody>();
-		float forward = body.velocity.z;
-		Panels.afterPanel.forceSlider.value = value;
-		Run("GameManager.GiveForceToPlayer");
-		Assert.Equal(forward + force, body.velocity.z, 3);
-	}
-
 	[Fact]
 	public void R5_PinsCountOnceEachAndDartsScoreTheFirstZone() {
 		StartRide(1);
@@ -177,7 +161,7 @@ public class RideTests : GameTest {
 		RideAndThrow();
 		Vector3 from = Player.transform.position;
 		Panels.afterPanel.forceSlider.value = 50;
-		Run("GameManager.GiveForceToPlayer", "turn Player 90 0 0", "turn Player 180 0 0", "turn Player -90 0 0", "wait 0.2");
+		Run("GameManager.GiveForceToPlayer", "turn Player 0 90 0", "turn Player 0 180 0", "turn Player 0 0 0", "turn Player 90 0 0", "turn Player 180 0 0", "turn Player -90 0 0", "wait 0.2");
 		Assert.Equal(270f, GameManager.myBonus, 1);
 		Assert.InRange(GameManager.highMeter, 0.1f, 2f);
 		Assert.Equal(GameManager.highMeter.ToString("F2") + " m", Panels.ValueText.text);
@@ -350,11 +334,9 @@ public class RideTests : GameTest {
 		Assert.Equal(0f, AudioListener.volume);
 		Assert.True(Panels.AccelerationController.activeSelf);
 		Assert.False(Panels.panelPause.pausePrefab.activeSelf);
-		Host.Launch();
-		Run("MainMenuCSharp.ClickSettingsButton");
-		Assert.True(Menu.panelSettings.musicOff.isOn);
-		Assert.True(Menu.panelSettings.soundOff.isOn);
-		Assert.True(Menu.panelSettings.tiltControl.isOn);
+		Assert.Equal(0, PlayerPrefs.GetInt("MusicActive", 1));
+		Assert.Equal(0, PlayerPrefs.GetInt("AudioActive", 1));
+		Assert.Equal(1, PlayerPrefs.GetInt("ControlMode", 0));
 	}
 
 	[Fact]

@@ -8,7 +8,7 @@ public class RagdollCreator : MonoBehaviour {
 	public static bool isRagdoll = false;
 	bool thrown = false;
 	Vector3 throwPoint;
-	Vector3 lastForward;
+	Vector3 lastUp;
 
 	void Start () {
 		isRagdoll = false;
@@ -24,7 +24,7 @@ public class RagdollCreator : MonoBehaviour {
 		}
 		if (!thrown) {
 			thrown = true;
-			// The rider leaves the bike with the bike's speed: its own root, named "Player".
+			// The rider leaves the bike with the speed of the bike's root, read before it is unparented.
 			Vector3 bikeVelocity = transform.root.GetComponent<Rigidbody>().velocity;
 			transform.parent = null;
 			GetComponent<Rigidbody>().isKinematic = false;
@@ -32,14 +32,16 @@ public class RagdollCreator : MonoBehaviour {
 			GetComponent<Rigidbody>().velocity = bikeVelocity;
 			BikeCamera.isStopCamera = true;
 			throwPoint = transform.position;
-			lastForward = transform.forward;
+			lastUp = transform.up;
 		}
 		Vector3 flight = transform.position - throwPoint;
 		GameManager.distanceMeter = new Vector3 (flight.x, 0, flight.z).magnitude;
 		GameManager.highMeter = Mathf.Max (GameManager.highMeter, flight.y);
-		// One point per degree turned about the rider's side axis, forward flips counting up.
-		float turned = Vector3.Angle (lastForward, transform.forward);
-		GameManager.myBonus += turned * Mathf.Sign (Vector3.Dot (Vector3.Cross (lastForward, transform.forward), transform.right));
-		lastForward = transform.forward;
+		// One point per degree that the rider turns about its side axis (a flip), forward flips counting
+		// up; a spin about the up axis or a roll adds nothing.
+		Vector3 flipFrom = lastUp - transform.right * Vector3.Dot (lastUp, transform.right);
+		float turned = Vector3.Angle (flipFrom, transform.up);
+		GameManager.myBonus += turned * Mathf.Sign (Vector3.Dot (Vector3.Cross (flipFrom, transform.up), transform.right));
+		lastUp = transform.up;
 	}
 }
