@@ -282,8 +282,7 @@ public static class Levels {
 		o.AddComponent<RectTransform>();
 		o.AddComponent<CanvasGroup>();
 		o.AddComponent<Animator>();
-		if (type == typeof(GameObject) || type == typeof(Image)) o.AddComponent<Image>();
-		if (type != typeof(GameObject) && type != typeof(Image)) o.AddComponent(type);
+		o.AddComponent(type == typeof(GameObject) ? typeof(Image) : type);
 		if (type == typeof(Toggle)) Element("Background", o.transform, typeof(Image));
 		return o;
 	}

@@ -72,6 +72,10 @@ namespace UnityEngine {
 
 		static void Set(string key, string value) {
 			Values[key] = value;
+			Save();
+		}
+
+		static void Save() {
 			File.WriteAllText(loadedPath, JsonSerializer.Serialize(values));
 		}
 
@@ -89,12 +93,12 @@ namespace UnityEngine {
 
 		public static void DeleteKey(string key) {
 			Values.Remove(key);
-			File.WriteAllText(loadedPath, JsonSerializer.Serialize(values));
+			Save();
 		}
 
 		public static void DeleteAll() {
 			Values.Clear();
-			File.WriteAllText(loadedPath, JsonSerializer.Serialize(values));
+			Save();
 		}
 
 		// Every key with its value, for the host's prefs command.
