@@ -1,8 +1,8 @@
 // Stand-in for Unity's Application, PlayerPrefs and WWW (UnityEngine). PlayerPrefs are kept in a file
 // (PLAYERPREFS_FILE, by default playerprefs.json in the working directory), written on each change. WWW
-// reads https://host/path from WEB_FOLDER/host/path; without WEB_FOLDER there is no network. OpenURL
-// prints the URL: there is no browser or store here. CaptureScreenshot writes a blank 1x1 PNG: there is
-// no renderer.
+// reads https://host/path from WEB_FOLDER/host/path, a missing file giving a 404 error; without WEB_FOLDER
+// there is no network. OpenURL prints the URL: there is no browser or store here. CaptureScreenshot
+// writes a blank 1x1 PNG: there is no renderer.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -33,6 +33,7 @@ namespace UnityEngine {
 	public class WWW {
 		public string text = "";
 		public Texture2D texture;
+		public string error;
 
 		internal static string Folder { get { return Environment.GetEnvironmentVariable("WEB_FOLDER"); } }
 
@@ -41,7 +42,10 @@ namespace UnityEngine {
 			if (Folder == null) return;
 			Uri uri = new Uri(url);
 			string path = Path.Combine(Folder, uri.Host, uri.AbsolutePath.TrimStart('/'));
-			if (!File.Exists(path)) return;
+			if (!File.Exists(path)) {
+				error = "404 Not Found";
+				return;
+			}
 			byte[] bytes = File.ReadAllBytes(path);
 			text = Encoding.UTF8.GetString(bytes);
 			// A PNG gives its own size; other bytes give Unity's 8x8 placeholder.

@@ -60,8 +60,11 @@ public class SideTests : GameTest {
 		Assert.Contains("OpenURL: https://store.example/app", Output("ImageDownload.ButtonClick"));
 	}
 
-	[Fact]
-	public void S2_OfflineThePublisherNameStaysAndTheSearchOpens() {
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void S2_OfflineOrWithNoPromotionServedTheNameStaysAndTheSearchOpens(bool online) {
+		if (online) Serve("downloads.example/ads.txt", new byte[] { (byte)'9' });
 		Host.Launch();
 		Run("wait 0.1");
 		ImageDownload promotion = GameObject.Find("ImageDownload").GetComponent<ImageDownload>();

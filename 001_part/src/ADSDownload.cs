@@ -65,7 +65,7 @@ public class ADSDownload : MonoBehaviour
 				{
 					adsDelay = 30;
 				}
-				else if (adsDelay > 200)
+				else if (adsDelay > 180)
 				{
 					adsDelay = 180;
 				}

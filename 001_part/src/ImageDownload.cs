@@ -41,9 +41,13 @@ public class ImageDownload : MonoBehaviour
 			downloadedImage = www.texture;
 			WWW wwwLink = new WWW(Link);
 			yield return wwwLink;
-			// Replaces the default with the fetched text, even if the image request failed.
-			downloadedLink = wwwLink.text;
-			// The sprite is set and the publisher label hidden only when both results exist.
+			// Replaces the default with the fetched text, even if the image request failed. A failed
+			// link request keeps the default.
+			if (wwwLink.error == null)
+			{
+				downloadedLink = wwwLink.text;
+			}
+			// The sprite is set and the publisher label hidden only when the image exists.
 			// Otherwise the name stays visible.
 			if (downloadedImage != null && downloadedLink != null)
 			{
