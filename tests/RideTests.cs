@@ -322,7 +322,10 @@ public class RideTests : GameTest {
 	[Fact]
 	public void R8_PauseAndResumeKeepTheSettingsChosen() {
 		StartRide(1);
-		Run("GameManager.GameStart", "wait 7", "key escape");
+		Run("key escape");
+		Assert.False(Panels.panelPause.pausePrefab.activeSelf);
+		Assert.True(Panels.loadingPanel.LoadingPrefab.activeSelf);
+		Run("GameManager.TurnOffGUI", "GameManager.GameStart", "wait 7", "key escape");
 		Assert.True(Panels.panelPause.pausePrefab.activeSelf);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.False(Panels.ButtonController.activeSelf);
@@ -337,6 +340,12 @@ public class RideTests : GameTest {
 		Assert.Equal(0, PlayerPrefs.GetInt("MusicActive", 1));
 		Assert.Equal(0, PlayerPrefs.GetInt("AudioActive", 1));
 		Assert.Equal(1, PlayerPrefs.GetInt("ControlMode", 0));
+
+		Run("hit Ball Player", "wait 5.1", "key escape");
+		Assert.True(Panels.panelFinish.finishPrefab.activeSelf);
+		Assert.False(Panels.panelPause.pausePrefab.activeSelf);
+		Run("GameManager.NextRound");
+		Assert.Equal(1, Ride.target.GetComponent<BikeControl>().MobileControl);
 	}
 
 	[Fact]

@@ -151,11 +151,11 @@ public class GameManager : MonoBehaviour{
 	/// instance survive, while the live statics are reset in Init.
 	/// </summary>
 	public void AgainStartLevel(){
+		// As in Awake, Init spawns the new bike before the control setters write into it.
+		Init ();
 		SetSettingPanelDefaultValues ();
 		Time.timeScale = 0;
 		AudioListener.volume = 0;
-
-		Init ();
 	}
 	/// <summary>
 	/// Resets the live per-round counters and spawns a fresh bike at the StartPosition tag. After
@@ -506,7 +506,9 @@ public class GameManager : MonoBehaviour{
 		}
 			
 
-		if (Input.GetKeyDown (KeyCode.Escape)) {
+		// Escape does not pause over the loading, finish or force panel: the pause would hide it and
+		// resume would not bring it back.
+		if (Input.GetKeyDown (KeyCode.Escape) && !myPanels.loadingPanel.LoadingPrefab.activeSelf && !myPanels.panelFinish.finishPrefab.activeSelf && !myPanels.myAfterPanel.activeSelf) {
 			GamePause ();
 		}
 

@@ -867,11 +867,9 @@ public class MainMenuCSharp : MonoBehaviour {
 				// from here.
 				if(motorbikes[currentBikeNumber].GetComponent<MotorbikeGUIDetails>().PowerLevel < 5){
 					panelBuyUpgradeItem.text = "POWER UPGRADE " + motorbikes[currentBikeNumber].GetComponent<MotorbikeGUIDetails>().PowerLevel;
-					// The price shown in the dialog is the level times Upgrade1; for example,
-					// level 3 with Upgrade1 at 200 shows 600. The amount actually charged in the
-					// BuyMotorbike*Upgrade methods is picked from Upgrade1 to Upgrade4 by level,
-					// not from this product.
-					panelBuyUpgradeValue.text = (motorbikes[currentBikeNumber].GetComponent<MotorbikeGUIDetails>().PowerLevel * motorbikes[currentBikeNumber].GetComponent<MotorbikeGUIDetails>().Upgrade1).ToString();
+					// The dialog shows the garage's price for this level, Upgrade1 to Upgrade4, which
+					// the BuyMotorbike*Upgrade methods charge.
+					panelBuyUpgradeValue.text = panelGarage.buyPowerValue.text;
 					LogoUpgrade.GetComponent<Image>().sprite = upgradeSprites[0];
 					SetCurrentPanel(10);
 				}
@@ -879,7 +877,7 @@ public class MainMenuCSharp : MonoBehaviour {
 			case 2:
 				if(motorbikes[currentBikeNumber].GetComponent<MotorbikeGUIDetails>().HandlingLevel < 5){
 					panelBuyUpgradeItem.text = "HANDLING UPGRADE " + motorbikes[currentBikeNumber].GetComponent<MotorbikeGUIDetails>().HandlingLevel;
-					panelBuyUpgradeValue.text = (motorbikes[currentBikeNumber].GetComponent<MotorbikeGUIDetails>().HandlingLevel * motorbikes[currentBikeNumber].GetComponent<MotorbikeGUIDetails>().Upgrade1).ToString();
+					panelBuyUpgradeValue.text = panelGarage.buyHandlingValue.text;
 					LogoUpgrade.GetComponent<Image>().sprite = upgradeSprites[1];
 					SetCurrentPanel(10);
 				}
@@ -887,7 +885,7 @@ public class MainMenuCSharp : MonoBehaviour {
 			case 3:
 				if(motorbikes[currentBikeNumber].GetComponent<MotorbikeGUIDetails>().BrakingLevel < 5){
 					panelBuyUpgradeItem.text = "BRAKING UPGRADE " + motorbikes[currentBikeNumber].GetComponent<MotorbikeGUIDetails>().BrakingLevel;
-					panelBuyUpgradeValue.text = (motorbikes[currentBikeNumber].GetComponent<MotorbikeGUIDetails>().BrakingLevel * motorbikes[currentBikeNumber].GetComponent<MotorbikeGUIDetails>().Upgrade1).ToString();
+					panelBuyUpgradeValue.text = panelGarage.buyBrakingValue.text;
 					LogoUpgrade.GetComponent<Image>().sprite = upgradeSprites[2];
 					SetCurrentPanel(10);
 				}
