@@ -23,55 +23,47 @@ public class ADSDownload : MonoBehaviour
 
 	public virtual IEnumerator Start()
 	{
-		checked
+		if (PlayerPrefs.HasKey("AdsDelay"))
 		{
-			if (PlayerPrefs.HasKey("AdsDelay"))
+			// Deleting the saved interval first keeps an old value from lasting into this
+			// session. Until a new one is saved, readers find no key.
+			PlayerPrefs.DeleteKey("AdsDelay");
+		}
+		if (Application.internetReachability != NetworkReachability.NotReachable)
+		{
+			wwwLink = new WWW(AdsLink);
+			yield return wwwLink;
+			downloadedLink = wwwLink.text;
+			try
 			{
-				// Deleting the saved interval first keeps an old value from lasting into this
-				// session. Until a new one is saved, readers find no key.
-				PlayerPrefs.DeleteKey("AdsDelay");
+				adsDelay = int.Parse(downloadedLink);
 			}
-			if (Application.internetReachability != NetworkReachability.NotReachable)
+			catch (Exception e)
 			{
-				wwwLink = new WWW(AdsLink);
-				yield return wwwLink;
-				downloadedLink = wwwLink.text;
-				try
-				{
-					adsDelay = int.Parse(downloadedLink);
-				}
-				catch (Exception ex)
-				{
-					Exception e = ex;
-					Debug.Log(e);
-					// A reply that is not a whole number, or an error page, falls back to 150
-					// seconds.
-					adsDelay = 150;
-				}
+				Debug.Log(e);
+				// A reply that is not a whole number, or an error page, falls back to 150
+				// seconds.
+				adsDelay = 150;
 			}
 		}
 	}
 
 	public virtual void Update()
 	{
-		checked
+		// Runs once, only after a download has set downloadedLink. Offline, it stays null and
+		// nothing is saved.
+		if (downloadedLink != null && !onceBln)
 		{
-			bool flag = true;
-			// Runs once, only after a download has set downloadedLink. Offline, it stays null and
-			// nothing is saved.
-			if (downloadedLink != null && onceBln != flag)
+			if (adsDelay < 30)
 			{
-				if (adsDelay < 30)
-				{
-					adsDelay = 30;
-				}
-				else if (adsDelay > 180)
-				{
-					adsDelay = 180;
-				}
-				PlayerPrefs.SetInt("AdsDelay", adsDelay);
-				onceBln = true;
+				adsDelay = 30;
 			}
+			else if (adsDelay > 180)
+			{
+				adsDelay = 180;
+			}
+			PlayerPrefs.SetInt("AdsDelay", adsDelay);
+			onceBln = true;
 		}
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -33,7 +32,7 @@ public class ImageDownload : MonoBehaviour
 	{
 		publisherText.text = publisherName.ToString();
 		// A default publisher search link that stays in use when there is no connection.
-		downloadedLink = RuntimeServices.op_Addition("market://search?q=pub:", publisherName);
+		downloadedLink = "market://search?q=pub:" + publisherName;
 		if (Application.internetReachability != NetworkReachability.NotReachable)
 		{
 			WWW www = new WWW(Image);
@@ -51,7 +50,7 @@ public class ImageDownload : MonoBehaviour
 			// Otherwise the name stays visible.
 			if (downloadedImage != null && downloadedLink != null)
 			{
-				DownloadButtonImage.sprite = Sprite.Create(downloadedImage, new Rect(0f, 0f, checked((float)downloadedImage.width), checked((float)downloadedImage.height)), new Vector2(0.5f, 0.5f));
+				DownloadButtonImage.sprite = Sprite.Create(downloadedImage, new Rect(0f, 0f, downloadedImage.width, downloadedImage.height), new Vector2(0.5f, 0.5f));
 				publisherText.enabled = false;
 			}
 		}
