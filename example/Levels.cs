@@ -99,7 +99,6 @@ public static class Levels {
 	static void Menu() {
 		GameObject camera = MainCamera();
 		GameObject canvas = new GameObject("CanvasMainMenu");
-		canvas.AddComponent<Animator>();
 		MainMenuCSharp menu = camera.AddComponent<MainMenuCSharp>();
 		menu.packageName = "com.example.motorbike";
 		menu.publisherName = PublisherName;

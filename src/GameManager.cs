@@ -780,8 +780,6 @@ public class GameManager : MonoBehaviour{
 	//////////////////////////////// 
 
 	public void GameStart(){
-		int AudioValue = PlayerPrefs.GetInt("AudioActive", 1);
-
 		StartCoroutine ("Countdown");
 		Time.timeScale = 1;
 	}

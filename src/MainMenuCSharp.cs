@@ -1319,10 +1319,8 @@ public class MainMenuCSharp : MonoBehaviour {
 	}
 	
 	public void SetCurrentPanel(int temp){
-		// The animator fetched here is not used anywhere below. Every case switches the same set
-		// of panels itself, so a new panel must be switched off in every case to stay hidden.
-		Animator panelAnimator = GameObject.Find("CanvasMainMenu").GetComponent<Animator>();
-		
+		// Every case switches the same set of panels itself, so a new panel must be switched off
+		// in every case to stay hidden.
 		switch(temp){
 		case 0:
 			//Camera
