@@ -9,7 +9,7 @@ public class MenuTests : GameTest {
 	static PlayerGUIDetails Rider { get { return Menu.players[0].GetComponent<PlayerGUIDetails>(); } }
 
 	[Fact]
-	public void M1_LaunchAppliesSettingsShowsCoinsAndOwnsTheFirstTwoBikes() {
+	public void LaunchAppliesSettingsShowsCoinsAndOwnsTheFirstTwoBikes() {
 		PlayerPrefs.SetInt("AudioActive", 0);
 		PlayerPrefs.SetInt("QualitySettings", 3);
 		DBManager.SetFunds("MyMoney", 2500);
@@ -26,7 +26,7 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void M2_PanelsOpenAndEscapeAndBackReturn() {
+	public void PanelsOpenAndEscapeAndBackReturn() {
 		Host.Launch();
 		Run("MainMenuCSharp.ClickSettingsButton");
 		Assert.True(Menu.panelSettings.SettingPanelprefab.activeSelf);
@@ -50,7 +50,7 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void M2_EscapeOnTheLoadingPanelDoesNothing() {
+	public void EscapeOnTheLoadingPanelDoesNothing() {
 		Host.Launch();
 		Run("MainMenuCSharp.SetCurrentPanel 3", "key escape");
 		Assert.True(Menu.panelLoading.LoadingPrefab.activeSelf);
@@ -58,7 +58,7 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void M3_GarageStepsThroughTheBikesAndChoosesOwnedOnes() {
+	public void GarageStepsThroughTheBikesAndChoosesOwnedOnes() {
 		Host.Launch();
 		Run("MainMenuCSharp.ClickGarageButton", "MainMenuCSharp.ClickNextMotorbike");
 		Assert.Equal("Ranger", Menu.panelGarage.nameText.text);
@@ -81,7 +81,7 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void M4_BuyingABikeWithEnoughCoinsOwnsAndChoosesIt() {
+	public void BuyingABikeWithEnoughCoinsOwnsAndChoosesIt() {
 		DBManager.SetFunds("MyMoney", 6000);
 		Host.Launch();
 		Run("MainMenuCSharp.ClickGarageButton", "MainMenuCSharp.ClickNextMotorbike", "MainMenuCSharp.ClickNextMotorbike", "MainMenuCSharp.BuyMotorbikeItem 0");
@@ -97,7 +97,7 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void M4_TooFewCoinsOpenTheShopWithTheShortfall() {
+	public void TooFewCoinsOpenTheShopWithTheShortfall() {
 		DBManager.SetFunds("MyMoney", 1200);
 		Host.Launch();
 		Run("MainMenuCSharp.ClickGarageButton", "MainMenuCSharp.ClickNextMotorbike", "MainMenuCSharp.ClickNextMotorbike", "MainMenuCSharp.BuyMotorbikeItem 0", "MainMenuCSharp.BuyPanelBuy");
@@ -109,7 +109,7 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void M5_UpgradeRaisesLevelStatAndTheRideSetting() {
+	public void UpgradeRaisesLevelStatAndTheRideSetting() {
 		DBManager.SetFunds("MyMoney", 1000);
 		Host.Launch();
 		float power = Menu.motorbikes[0].GetComponent<BikeControl>().bikeSetting.bikePower;
@@ -131,7 +131,7 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void M5_UpgradesStopAtLevelFiveAndChargeTheirLevelsPrice() {
+	public void UpgradesStopAtLevelFiveAndChargeTheirLevelsPrice() {
 		DBManager.SetFunds("MyMoney", 1000);
 		PlayerPrefs.SetInt("Scouthandlinglevel", 3);
 		PlayerPrefs.SetInt("Scoutbrakinglevel", 5);
@@ -153,7 +153,7 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void M5_AQuadsUpgradeLeavesItsRideSettingAndResetPutsBikesBack() {
+	public void AQuadsUpgradeLeavesItsRideSettingAndResetPutsBikesBack() {
 		DBManager.SetFunds("MyMoney", 100000);
 		PlayerPrefs.SetInt("Titan", 1);
 		Host.Launch();
@@ -169,7 +169,7 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void M6_CustomizePreviewsBuysAndUsesSkins() {
+	public void CustomizePreviewsBuysAndUsesSkins() {
 		DBManager.SetFunds("MyMoney", 800);
 		Host.Launch();
 		Run("MainMenuCSharp.ClickGarageButton", "MainMenuCSharp.SetCurrentPanel 7", "MainMenuCSharp.SelectCustomizeMode 1");
@@ -199,7 +199,7 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void M6_PlayerAndHelmetSkinsWearWinterClothes() {
+	public void PlayerAndHelmetSkinsWearWinterClothes() {
 		DBManager.SetFunds("MyMoney", 5000);
 		Host.Launch();
 		PlayerGUIDetails model = Menu.playerModels[0].GetComponent<PlayerGUIDetails>();
@@ -222,7 +222,7 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void M7_EachModeShowsItsBestAndStartLoadsTheRide() {
+	public void EachModeShowsItsBestAndStartLoadsTheRide() {
 		PlayerPrefs.SetInt("RingScore", 777);
 		PlayerPrefs.SetFloat("HighMeter", 3.25f);
 		Host.Launch();
@@ -245,7 +245,7 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void M7_NoAdsBoughtShowsNoInterstitial() {
+	public void NoAdsBoughtShowsNoInterstitial() {
 		DBManager.purchases.Add("no_ads");
 		Host.Launch();
 		Assert.Equal("gameDinamicAds", Menu.DinamicPanel.GetComponent<Animator>().state);
@@ -255,7 +255,7 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void M8_SettingsAreSavedShownAndKeptAcrossLaunches() {
+	public void SettingsAreSavedShownAndKeptAcrossLaunches() {
 		Host.Launch();
 		Run("MainMenuCSharp.ClickSettingsButton", "MainMenuCSharp.QualitySetting 2", "MainMenuCSharp.DisableSoundButton", "MainMenuCSharp.DisableMusicButton", "MainMenuCSharp.SetTiltControl");
 		Assert.Equal(2, QualitySettings.level);
@@ -274,7 +274,7 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void M8_EraseSaveWipesEverythingAndRebuildsLevelZero() {
+	public void EraseSaveWipesEverythingAndRebuildsLevelZero() {
 		DBManager.SetFunds("MyMoney", 5000);
 		PlayerPrefs.SetInt("Viper", 1);
 		Host.Launch();
@@ -287,7 +287,7 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void M9_RateDialogCountsLaunchesAndAnswers() {
+	public void RateDialogCountsLaunchesAndAnswers() {
 		Host.Launch();
 		Assert.False(Menu.panelRateDialog.activeSelf);
 		Host.Launch();
@@ -313,7 +313,7 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void M10_RewardedVideoGivesAThousandCoins() {
+	public void RewardedVideoGivesAThousandCoins() {
 		Host.Launch();
 		Run("MainMenuCSharp.ClickRewardsButton", "MainMenuCSharp.ShowVideoRewarded");
 		Assert.Equal(1000, DBManager.GetFunds("MyMoney"));
@@ -321,7 +321,7 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void M11_SignedInPlayersPostScaledScoresAndAchievements() {
+	public void SignedInPlayersPostScaledScoresAndAchievements() {
 		PlayerPrefs.SetFloat("HighMeter", 12.345f);
 		PlayerPrefs.SetInt("BowlingScore", 1500);
 		Host.Launch();
@@ -346,7 +346,7 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void M12_MoreGamesOpensThePublisherAndNoAdsAnimates() {
+	public void MoreGamesOpensThePublisherAndNoAdsAnimates() {
 		Host.Launch();
 		Assert.Contains("OpenURL: market://search?q=pub:Example Studio", Output("MainMenuCSharp.ClickMoreButton"));
 		Run("MainMenuCSharp.BoughtNoAds");
@@ -356,7 +356,7 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void M13_ShopPurchasesLowerTheShortfallUntilItIsCovered() {
+	public void ShopPurchasesLowerTheShortfallUntilItIsCovered() {
 		DBManager.SetFunds("MyMoney", 100);
 		Host.Launch();
 		Run("MainMenuCSharp.ClickGarageButton", "MainMenuCSharp.BuyMotorbikeItem 1", "MainMenuCSharp.BuyPanelBuy");

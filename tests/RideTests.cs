@@ -29,7 +29,7 @@ public class RideTests : GameTest {
 	}
 
 	[Fact]
-	public void R1_EachModeIsSetUpBehindTheLoadingPanel() {
+	public void EachModeIsSetUpBehindTheLoadingPanel() {
 		string[] texts = { "BOWLING", "DISTANCE", "DARTS", "HIGH", "RING" };
 		for (int mode = 1; mode <= 5; mode++) {
 			PlayerPrefs.SetInt("QualitySettings", mode == 3 ? 3 : 1);
@@ -52,7 +52,7 @@ public class RideTests : GameTest {
 	}
 
 	[Fact]
-	public void R1_AStoredModeOutsideOneToFiveSetsNoModeButStillRuns() {
+	public void AStoredModeOutsideOneToFiveSetsNoModeButStillRuns() {
 		Host.Launch();
 		Run("MainMenuCSharp.ClickRideButton");
 		PlayerPrefs.SetInt("GameMode", 7);
@@ -63,7 +63,7 @@ public class RideTests : GameTest {
 	}
 
 	[Fact]
-	public void R2_TapToStartCountsDownWithItsSounds() {
+	public void TapToStartCountsDownWithItsSounds() {
 		StartRide(1);
 		AudioSource sound = Ride.GetComponent<AudioSource>();
 		Run("GameManager.GameStart", "wait 3.5");
@@ -92,7 +92,7 @@ public class RideTests : GameTest {
 	}
 
 	[Fact]
-	public void R3_ThrottleBrakeSteerAndShiftDriveTheBikeAndItsGauges() {
+	public void ThrottleBrakeSteerAndShiftDriveTheBikeAndItsGauges() {
 		StartRide(2);
 		Run("GameManager.GameStart", "wait 7", "GameManager.BikeThrottle 1", "GameManager.BikeBrake 0.5", "GameManager.BikeSteer -1", "GameManager.BikeShift true", "wait 2");
 		BikeControl bike = Ride.target.GetComponent<BikeControl>();
@@ -114,7 +114,7 @@ public class RideTests : GameTest {
 	}
 
 	[Fact]
-	public void R4_TheBallThrowsTheRiderAndTheForceButtonPushesIt() {
+	public void TheBallThrowsTheRiderAndTheForceButtonPushesIt() {
 		StartRide(1);
 		RideAndThrow();
 		Rigidbody body = Player.GetComponent<Rigidbody>();
@@ -141,7 +141,7 @@ public class RideTests : GameTest {
 	}
 
 	[Fact]
-	public void R5_PinsCountOnceEachAndDartsScoreTheFirstZone() {
+	public void PinsCountOnceEachAndDartsScoreTheFirstZone() {
 		StartRide(1);
 		RideAndThrow();
 		Run("turn Pin1 90 0 0", "turn Pin2 0 0 60", "turn Pin3 20 0 0", "turn Pin1 180 0 0", "wait 0.1");
@@ -156,7 +156,7 @@ public class RideTests : GameTest {
 	}
 
 	[Fact]
-	public void R5_TheFlightWritesDistanceHeightAndFlipBonusUntilTheNetCatchesIt() {
+	public void TheFlightWritesDistanceHeightAndFlipBonusUntilTheNetCatchesIt() {
 		StartRide(4);
 		RideAndThrow();
 		Vector3 from = Player.transform.position;
@@ -176,7 +176,7 @@ public class RideTests : GameTest {
 	}
 
 	[Fact]
-	public void R5_TheRingScoresTheThrownRiderAndCoinsPopUpAndGo() {
+	public void TheRingScoresTheThrownRiderAndCoinsPopUpAndGo() {
 		StartRide(5);
 		Run("GameManager.GameStart", "wait 7", "enter Ring Player");
 		Assert.Equal(0, GameManager.ringScore);
@@ -197,7 +197,7 @@ public class RideTests : GameTest {
 	}
 
 	[Fact]
-	public void R6_ThreeRoundsFinishWithResultsAndADoubleByVideo() {
+	public void ThreeRoundsFinishWithResultsAndADoubleByVideo() {
 		StartRide(1);
 		RideAndThrow();
 		Run("turn Pin1 90 0 0", "turn Pin2 90 0 0", "turn Pin3 90 0 0", "wait 4.8");
@@ -238,7 +238,7 @@ public class RideTests : GameTest {
 	}
 
 	[Fact]
-	public void R6_EachModeScoresByItsOwnFormulaAndTheBikesMultiplier() {
+	public void EachModeScoresByItsOwnFormulaAndTheBikesMultiplier() {
 		float[] weights = { 0, 100, 11, 25, 11, 1 };
 		string[] actions = { "", "", "", "hit Darts25 Player", "", "enter Ring Player" };
 		for (int mode = 2; mode <= 5; mode++) {
@@ -259,7 +259,7 @@ public class RideTests : GameTest {
 	}
 
 	[Fact]
-	public void R6_RoundsStopAfterTheThird() {
+	public void RoundsStopAfterTheThird() {
 		StartRide(1);
 		for (int round = 1; round <= 3; round++) {
 			RideAndThrow();
@@ -271,7 +271,7 @@ public class RideTests : GameTest {
 	}
 
 	[Fact]
-	public void R7_RestartBanksCoinsAndBestsThenExitShowsThemInTheMenu() {
+	public void RestartBanksCoinsAndBestsThenExitShowsThemInTheMenu() {
 		StartRide(2);
 		RideAndThrow();
 		Run("GameManager.GiveForceToPlayer", "wait 5");
@@ -303,7 +303,7 @@ public class RideTests : GameTest {
 	}
 
 	[Fact]
-	public void R7_OnlyAHigherTotalReplacesTheBestAndTheBestShownIsTheOldOne() {
+	public void OnlyAHigherTotalReplacesTheBestAndTheBestShownIsTheOldOne() {
 		PlayerPrefs.SetInt("BowlingScore", 99999);
 		StartRide(1);
 		RideAndThrow();
@@ -320,7 +320,7 @@ public class RideTests : GameTest {
 	}
 
 	[Fact]
-	public void R8_PauseAndResumeKeepTheSettingsChosen() {
+	public void PauseAndResumeKeepTheSettingsChosen() {
 		StartRide(1);
 		Run("key escape");
 		Assert.False(Panels.panelPause.pausePrefab.activeSelf);
@@ -349,7 +349,7 @@ public class RideTests : GameTest {
 	}
 
 	[Fact]
-	public void R8_PausingDuringTheCountdownHoldsIt() {
+	public void PausingDuringTheCountdownHoldsIt() {
 		StartRide(1);
 		Run("GameManager.GameStart", "wait 4.5", "GameManager.GamePause", "wait 3");
 		Assert.Equal("2", Panels.countdownText.text);
@@ -358,7 +358,7 @@ public class RideTests : GameTest {
 	}
 
 	[Fact]
-	public void R9_ScreenCaptureWritesAnImage() {
+	public void ScreenCaptureWritesAnImage() {
 		File.Delete("Screenshot.png");
 		StartRide(1);
 		Run("GameManager.ScreenCapture");

@@ -18,7 +18,7 @@ public class SideTests : GameTest {
 	static float Yaw { get { return Camera.main.transform.rotation.eulerAngles.y; } }
 
 	[Fact]
-	public void S1_TheAdIntervalIsFetchedAndSaved() {
+	public void TheAdIntervalIsFetchedAndSaved() {
 		Serve("downloads.example/ads.txt", System.Text.Encoding.UTF8.GetBytes("120\n"));
 		Host.Launch();
 		Run("wait 0.1");
@@ -29,7 +29,7 @@ public class SideTests : GameTest {
 	[InlineData("10", 30)]
 	[InlineData("250", 180)]
 	[InlineData("soon", 150)]
-	public void S1_TheIntervalIsClampedAndAWordFallsBack(string reply, int saved) {
+	public void TheIntervalIsClampedAndAWordFallsBack(string reply, int saved) {
 		Serve("downloads.example/ads.txt", System.Text.Encoding.UTF8.GetBytes(reply));
 		Host.Launch();
 		Run("wait 0.1");
@@ -37,7 +37,7 @@ public class SideTests : GameTest {
 	}
 
 	[Fact]
-	public void S1_OfflineTheOldIntervalIsGone() {
+	public void OfflineTheOldIntervalIsGone() {
 		PlayerPrefs.SetInt("AdsDelay", 99);
 		Host.Launch();
 		Run("wait 0.1");
@@ -45,7 +45,7 @@ public class SideTests : GameTest {
 	}
 
 	[Fact]
-	public void S2_ThePromotionShowsTheFetchedImageAndOpensItsLink() {
+	public void ThePromotionShowsTheFetchedImageAndOpensItsLink() {
 		byte[] png = new byte[33];
 		new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, 0, 0, 0, 13, (byte)'I', (byte)'H', (byte)'D', (byte)'R', 0, 0, 0, 120, 0, 0, 0, 60 }.CopyTo(png, 0);
 		Serve("promo.example/banner.png", png);
@@ -63,7 +63,7 @@ public class SideTests : GameTest {
 	[Theory]
 	[InlineData(false)]
 	[InlineData(true)]
-	public void S2_OfflineOrWithNoPromotionServedTheNameStaysAndTheSearchOpens(bool online) {
+	public void OfflineOrWithNoPromotionServedTheNameStaysAndTheSearchOpens(bool online) {
 		if (online) Serve("downloads.example/ads.txt", new byte[] { (byte)'9' });
 		Host.Launch();
 		Run("wait 0.1");
@@ -74,7 +74,7 @@ public class SideTests : GameTest {
 	}
 
 	[Fact]
-	public void S3_TheCameraOrbitsSlowlyAndASwipeOnTheAreaTurnsIt() {
+	public void TheCameraOrbitsSlowlyAndASwipeOnTheAreaTurnsIt() {
 		Host.Launch();
 		float start = Yaw;
 		Run("wait 0.06");
@@ -98,7 +98,7 @@ public class SideTests : GameTest {
 	}
 
 	[Fact]
-	public void S4_TheModelsClipRunsAtItsSpeed() {
+	public void TheModelsClipRunsAtItsSpeed() {
 		Host.Launch();
 		Assert.Equal(0.5f, GameObject.Find("IdleRider").GetComponent<Animation>()["Take 001"].speed);
 	}
