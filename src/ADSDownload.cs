@@ -10,7 +10,7 @@ public class ADSDownload : MonoBehaviour
 
 	private string AdsLink;
 
-	private string downloadedLink;
+	private string downloadedDelay;
 
 	private bool onceBln;
 
@@ -33,10 +33,10 @@ public class ADSDownload : MonoBehaviour
 		{
 			wwwLink = new WWW(AdsLink);
 			yield return wwwLink;
-			downloadedLink = wwwLink.text;
+			downloadedDelay = wwwLink.text;
 			try
 			{
-				adsDelay = int.Parse(downloadedLink);
+				adsDelay = int.Parse(downloadedDelay);
 			}
 			catch (Exception e)
 			{
@@ -50,9 +50,9 @@ public class ADSDownload : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// Runs once, only after a download has set downloadedLink. Offline, it stays null and
+		// Runs once, only after a download has set downloadedDelay. Offline, it stays null and
 		// nothing is saved.
-		if (downloadedLink != null && !onceBln)
+		if (downloadedDelay != null && !onceBln)
 		{
 			if (adsDelay < 30)
 			{

@@ -14,14 +14,13 @@ public class CameraAround : MonoBehaviour
         if ((Input.touchCount == 1) && areaTouch)
         {
 
-            Touch touchOne = Input.GetTouch(0);
             Touch touchZero = Input.GetTouch(0);
 
             if (touchZero.phase == TouchPhase.Moved)
             {
                 // With the swipe clamped to ±2, x stays within ±2×speed degrees per frame (±10 at
                 // speed 5).
-                x = Mathf.Lerp(x, Mathf.Clamp(touchOne.deltaPosition.x, -2, 2) * speed, Time.deltaTime * 5f);
+                x = Mathf.Lerp(x, Mathf.Clamp(touchZero.deltaPosition.x, -2, 2) * speed, Time.deltaTime * 5f);
             }
 
         }
